@@ -262,8 +262,8 @@ namespace FFMpegWrapper
         /// </summary>
         private bool validateResolution()
         {
-            // A non-null value is either a preset or a manual size parsed on an earlier run.
-            if (_resolution != null) return true;   // 系统选定的分辨率
+            // Only a preset skips the parse; with 自设大小 the boxes are read on every run.
+            if (_resolution != null && !rdbResolutionManual.Checked) return true;   // 系统选定的分辨率
 
             if (rdbResolutionManual.Checked)
             {
@@ -411,6 +411,7 @@ namespace FFMpegWrapper
             MessageBox.Show("视频转码已经完成", "完成", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             btnConvert.Enabled = true;
             prgConvert.Value = 0;
+            if (chkOpenDirOnFinish.Checked) System.Diagnostics.Process.Start("explorer.exe", _outputDir.FullName);
         }
         #endregion
     }

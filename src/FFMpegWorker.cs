@@ -120,7 +120,7 @@ namespace FFMpegWrapper
                 outputDirectory.Create();
             }
 			cmdLineParam.Append(" \"").Append(outputDirectory.FullName)
-				.Append("\\").Append(outputFileName).Append("\"");//append the target file and its  path
+				.Append(Path.DirectorySeparatorChar).Append(outputFileName).Append("\"");//append the target file and its  path
             LaunchEncodingProcess(duration, cmdLineParam.ToString());
         }
 

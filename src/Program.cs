@@ -42,6 +42,9 @@ namespace FFMpegWrapper
             if (parent != IntPtr.Zero)
                 ShowWindow(parent, SW_HIDE);
 
+            //convert the given file to mp3 without the ui
+            if (args.Length > 0) { cli(args); return; }
+
             //startup the ui
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
@@ -49,14 +52,16 @@ namespace FFMpegWrapper
         }
 
         /// <summary>
-        /// Builds a worker for an mp3 conversion with no resolution but never starts it; args must
-        /// hold at least one item.
+        /// Converts the file args[0] to mp3 beside it with no resolution, printing its progress;
+        /// args must hold at least one item.
         /// </summary>
         static void cli(string[] args)
         {
             var input=args[0];
             var inputFile = new System.IO.FileInfo(input);
             var worker = new FFMpegWorker(inputFile, inputFile.Directory, "mp3", null, Models.Quality.High);
+            worker.ProgressChanged += (sender, e) => ShowEncodingProgress(sender, new EncodingProgressArgs(e.ProgressPercentage, 100));
+            worker.StartEncoding(worker, null);
         }
 
         private static void ShowEncodingProgress(object sender, EncodingProgressArgs eventArgs)

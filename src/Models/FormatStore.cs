@@ -30,7 +30,7 @@ namespace FFMpegWrapper.Models
                 { 
                     Suffix = "flv", Format = "flv",
                     VCodec = "flv", VBitRate = "600k",
-                    ACodec = "libmp3lame", AChannel = "2", ABitRate = "64k", ASampleRate = "24000", FrameRate = "15" });
+                    ACodec = "libmp3lame", AChannel = "2", ABitRate = "64k", ASampleRate = "22050", FrameRate = "15" });
              
            
             settings.addSetting(Quality.Medium, 
@@ -38,7 +38,7 @@ namespace FFMpegWrapper.Models
                 { 
                     Suffix = "flv", Format = "flv",
                     VCodec = "flv", VBitRate = "450k",
-                    ACodec = "libmp3lame", AChannel = "2", ABitRate = "64k", ASampleRate = "24000", FrameRate = "15" });
+                    ACodec = "libmp3lame", AChannel = "2", ABitRate = "64k", ASampleRate = "22050", FrameRate = "15" });
 
             // Dictionary.Add throws on a duplicate key, so every format name here must be unique
             // or the static constructor fails and the whole type becomes unusable.
@@ -255,7 +255,7 @@ namespace FFMpegWrapper.Models
 
 
             //yyt
-            settings = new FormatSettings(new Qualities(new Quality[] { Quality.High, Quality.Medium, Quality.Low }, 1), new Resolutions(new Resolution[] { new Resolution { TargetWidth = 752, TargetHeight = 424 } }, 1));
+            settings = new FormatSettings(new Qualities(new Quality[] { Quality.High, Quality.Medium, Quality.Low }, 1), new Resolutions(new Resolution[] { new Resolution { TargetWidth = 752, TargetHeight = 424 } }, 0));
             // Suffix is "flv" but the container is "mp4", so output files get an .flv name with
             // MP4 content. Medium and Low share 680k and differ only in preset.
             settings.addSetting(Quality.High, new EncodingSetting
