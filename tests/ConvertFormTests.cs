@@ -80,5 +80,72 @@ namespace FFMpegWrapper.Tests
             }
             Assert.Single(folder.GetFiles());
         }
+    
+        /// <summary>
+        /// Puts an explorer.exe of the test's own first on PATH, recording the folders it is given.
+        /// </summary>
+        private static FileInfo RecordOpenedFolders(DirectoryInfo folder)
+        {
+            var bin = folder.CreateSubdirectory("bin");
+            var record = new FileInfo(Path.Combine(folder.FullName, "opened.txt"));
+            var explorer = Path.Combine(bin.FullName, "explorer.exe");
+            File.WriteAllText(explorer, "#!/bin/sh\necho \"$1\" >> \"" + record.FullName + "\"\n");
+            TestSupport.Run("chmod", "+x \"" + explorer + "\"");
+            Environment.SetEnvironmentVariable("PATH", bin.FullName + ":" + Environment.GetEnvironmentVariable("PATH"));
+            return record;
+        }
+
+        [Fact]
+        public void ConvertWritesTheFileAndHonoursASecondManualSize()
+        {
+            TestSupport.UseStubs();
+            var folder = TestSupport.NewFolder();
+            var clip = TestSupport.MakeClip(folder, 640, 360, 4);
+            var output = folder.CreateSubdirectory("out");
+            var opened = RecordOpenedFolders(folder);
+            using (var form = new ConvertForm())
+            {
+                var convert = TestSupport.Find<Button>(form, "btnConvert");
+                var width = TestSupport.Find<TextBox>(form, "txtWidth");
+                var height = TestSupport.Find<TextBox>(form, "txtHeight");
+                var messages = TestSupport.Drive(form,
+                    () =>
+                    {
+                        TestSupport.Find<TextBox>(form, "txtSrcFile").Text = clip.FullName;
+                        TestSupport.Find<TextBox>(form, "txtDestDir").Text = output.FullName;
+                        TestSupport.Find<CheckBox>(form, "chkOpenDirOnFinish").Checked = false;
+                        TestSupport.Find<RadioButton>(form, "rdbFormat8").Checked = true;
+                        TestSupport.Find<RadioButton>(form, "rdbResolutionManual").Checked = true;
+                        width.Text = "320"; height.Text = "180";
+                        convert.PerformClick();
+                    },
+                    () => { width.Text = "160"; height.Text = "90"; convert.PerformClick(); });
+                Assert.Equal(new[] { "视频转码已经完成", "视频转码已经完成" }, messages);
+            }
+            Assert.True(File.Exists(Path.Combine(output.FullName, "clip_avi_320x180_Medium.avi")));
+            Assert.True(File.Exists(Path.Combine(output.FullName, "clip_avi_160x90_Medium.avi")));
+            Assert.False(opened.Exists);
+        }
+
+        [Fact]
+        public void OutputFolderOpensWhenDone()
+        {
+            TestSupport.UseStubs();
+            var folder = TestSupport.NewFolder();
+            var clip = TestSupport.MakeClip(folder, 320, 240, 2);
+            var opened = RecordOpenedFolders(folder);
+            using (var form = new ConvertForm())
+            {
+                TestSupport.Drive(form, () =>
+                {
+                    TestSupport.Find<TextBox>(form, "txtSrcFile").Text = clip.FullName;
+                    TestSupport.Find<RadioButton>(form, "rdbFormat9").Checked = true;
+                    TestSupport.Find<Button>(form, "btnConvert").PerformClick();
+                });
+            }
+            Assert.True(File.Exists(Path.Combine(folder.FullName, "clip_mp3.mp3")));
+            for (var i = 0; i < 50 && !File.Exists(opened.FullName); i++) System.Threading.Thread.Sleep(100);
+            Assert.Equal(folder.FullName + "\n", File.ReadAllText(opened.FullName));
+        }
     }
 }

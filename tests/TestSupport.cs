@@ -62,10 +62,11 @@ namespace FFMpegWrapper.Tests
                 UseShellExecute = false,
                 RedirectStandardError = true
             });
-            var error = process.StandardError.ReadToEnd();
-            process.WaitForExit();
-            Assert.True(process.ExitCode == 0, error);
-            return error;
+            var error = process.StandardError.ReadToEndAsync();
+            var exited = process.WaitForExit(120000);
+            if (!exited) process.Kill();
+            Assert.True(exited && process.ExitCode == 0, program + " " + arguments + ": " + error.Result);
+            return error.Result;
         }
 
         public static T Find<T>(Control parent, string name) where T : Control
