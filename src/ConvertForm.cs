@@ -251,7 +251,7 @@ namespace FFMpegWrapper
             if (dirName.Length > 0 && (_outputDir == null || !_outputDir.Exists))
             {
                 MessageBox.Show("选择的输出目录不存在", "错误", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                _inputFile = null; txtDestDir.Text = ""; txtDestDir.Focus();
+                _outputDir = null; txtDestDir.Text = ""; txtDestDir.Focus();
                 return false;
             }
             else { txtDestDir.Text = dirName.Trim(); return true; }
@@ -320,6 +320,7 @@ namespace FFMpegWrapper
             ofd.FilterIndex = 1;
             ofd.RestoreDirectory = true;
             if (ofd.ShowDialog() == DialogResult.OK) validateSrcFileInput(ofd.FileName);
+            ofd.Dispose();
         }
 
         /// <summary>
@@ -336,6 +337,7 @@ namespace FFMpegWrapper
                 String dirName = fbd.SelectedPath;
                 validateDestDirInput(dirName);
             }
+            fbd.Dispose();
         }
 
         /// <summary>
@@ -376,8 +378,9 @@ namespace FFMpegWrapper
                 MessageBox.Show("请选择视频转换格式", "错误", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            // Audio-only formats skip the resolution check.
-            bool hasVideo = FormatStore.GetFormatResolutions(_format).HasVideo;
+            // Audio-only formats, and formats with no resolution list, skip the resolution check.
+            Resolutions reso = FormatStore.GetFormatResolutions(_format);
+            bool hasVideo = reso != null && reso.HasVideo;
             if (hasVideo && !validateResolution()) return;
 
             // 设置进度条初始位置
@@ -406,9 +409,10 @@ namespace FFMpegWrapper
         /// </summary>
         private void EncodingFinished(object sender, RunWorkerCompletedEventArgs eventArgs)
         {
-            // This also runs after a cancel. RunWorkerCompleted fires either way, so the
-            // completion message appears then too.
-            MessageBox.Show("视频转码已经完成", "完成", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            // This also runs after a cancel or a failure; only a finished conversion shows the
+            // completion message.
+            if (eventArgs.Error != null) MessageBox.Show(eventArgs.Error.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            else if (!eventArgs.Cancelled) MessageBox.Show("视频转码已经完成", "完成", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             btnConvert.Enabled = true;
             prgConvert.Value = 0;
             if (chkOpenDirOnFinish.Checked) System.Diagnostics.Process.Start("explorer.exe", _outputDir.FullName);

@@ -122,6 +122,7 @@ namespace FFMpegWrapper
 			cmdLineParam.Append(" \"").Append(outputDirectory.FullName)
 				.Append(Path.DirectorySeparatorChar).Append(outputFileName).Append("\"");//append the target file and its  path
             LaunchEncodingProcess(duration, cmdLineParam.ToString());
+            if (CancellationPending) e.Cancel = true;
         }
 
         /// <summary>
@@ -184,7 +185,7 @@ namespace FFMpegWrapper
                     }
                     // Adds one so the first second already shows progress; the float is truncated,
                     // e.g. "12.84" gives 13.
-                    var current = (int) Convert.ToSingle(m.Groups[1].Value) + 1;
+                    var current = (int) Convert.ToSingle(m.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture) + 1;
                     // Clamped so a wrong duration never reports more than 100 percent.
                     if (current > duration)
                     {
@@ -198,7 +199,10 @@ namespace FFMpegWrapper
             }
             catch (Exception)
             {
+                // A failure after a cancel, such as killing an encoder that has just exited, ends
+                // as the cancel; any other reaches RunWorkerCompleted's Error.
                 encodeProgress.Close();
+                if (!CancellationPending) throw;
             }
         }
 

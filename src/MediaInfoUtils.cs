@@ -168,10 +168,9 @@ namespace FFMpegWrapper
                     Match m = BitRatePattern.Match(line);
                     if (m.Success)
                     {
-                        // "1 200" becomes 1200. A decimal value such as "1.5" still makes ToInt32
-                        // throw inside the event handler.
+                        // "1 200" becomes 1200. A decimal value such as "1 234.5" is cut to 1234.
                         string value = m.Groups[1].Value.Replace(" ", "");
-                        bitRate = Convert.ToInt32(value);
+                        bitRate = (int) Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture);
                         hasBitRate = true;
                     }
                 }
@@ -221,7 +220,7 @@ namespace FFMpegWrapper
                         {
                             try
                             {
-                                var ratioDouble = Convert.ToDouble(displayRatioString);
+                                var ratioDouble = Convert.ToDouble(displayRatioString, System.Globalization.CultureInfo.InvariantCulture);
                                 displayRatio = CalculateRatio(ratioDouble);
                             }
                             catch (Exception)

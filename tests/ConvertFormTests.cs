@@ -1,8 +1,12 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using FFMpegWrapper.Models;
+using FFMpegWrapper.Properties;
 using Xunit;
 
 namespace FFMpegWrapper.Tests
@@ -125,6 +129,38 @@ namespace FFMpegWrapper.Tests
             Assert.True(File.Exists(Path.Combine(output.FullName, "clip_avi_320x180_Medium.avi")));
             Assert.True(File.Exists(Path.Combine(output.FullName, "clip_avi_160x90_Medium.avi")));
             Assert.False(opened.Exists);
+        }
+
+        [Fact]
+        public void FailureAndCancelShowNoCompletionMessage()
+        {
+            TestSupport.UseStubs();
+            var folder = TestSupport.NewFolder();
+            var clip = TestSupport.MakeClip(folder, 640, 360, 75);
+            using (var form = new ConvertForm())
+            {
+                var convert = TestSupport.Find<Button>(form, "btnConvert");
+                BackgroundWorker worker = null;
+                var messages = TestSupport.Drive(form,
+                    () =>
+                    {
+                        TestSupport.Find<TextBox>(form, "txtSrcFile").Text = clip.FullName;
+                        TestSupport.Find<CheckBox>(form, "chkOpenDirOnFinish").Checked = false;
+                        TestSupport.Find<RadioButton>(form, "rdbFormat7").Checked = true;
+                        Settings.Default["ffmpeg"] = "stubs/missing-encoder";
+                        convert.PerformClick();
+                    },
+                    () =>
+                    {
+                        Settings.Default["ffmpeg"] = "stubs/ffmpeg";
+                        convert.PerformClick();
+                        worker = (BackgroundWorker)typeof(ConvertForm).GetField("_worker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                        worker.ProgressChanged += (sender, e) => { if (!convert.Enabled) TestSupport.Find<Button>(form, "btnCancel").PerformClick(); };
+                    },
+                    () => { while (worker.IsBusy) { Application.DoEvents(); Thread.Sleep(50); } });
+                Assert.Single(messages);
+                Assert.NotEqual("视频转码已经完成", messages[0]);
+            }
         }
 
         [Fact]

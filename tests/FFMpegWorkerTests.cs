@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using FFMpegWrapper.Models;
+using FFMpegWrapper.Properties;
 using Xunit;
 
 namespace FFMpegWrapper.Tests
@@ -62,7 +63,7 @@ namespace FFMpegWrapper.Tests
             var progress = new List<int>();
             worker.ProgressChanged += (sender, e) => { progress.Add(e.ProgressPercentage); worker.CancelAsync(); };
 
-            worker.StartEncoding(worker, null);
+            worker.StartEncoding(worker, new System.ComponentModel.DoWorkEventArgs(null));
             Assert.NotEmpty(progress);
             Assert.True(progress[progress.Count - 1] < 100);
         }
@@ -80,6 +81,13 @@ namespace FFMpegWrapper.Tests
             Assert.True(info.BitRate > 0);
 
             Assert.Null(MediaInfoUtils.GetMediaInfo(new FileInfo(Path.Combine(folder.FullName, "missing.avi"))));
+
+            // A bit rate with a decimal part, as the inspection tool writes for some streams.
+            var probe = Path.Combine(folder.FullName, "probe");
+            File.WriteAllText(probe, "#!/bin/sh\nprintf 'Video\\nDuration : 1mn 15s\\nWidth : 640 pixels\\nHeight : 360 pixels\\nBit rate : 1 234.5 Kbps\\n'\n");
+            TestSupport.Run("chmod", "+x \"" + probe + "\"");
+            Settings.Default["mediainfo"] = probe;
+            Assert.Equal(1234, MediaInfoUtils.GetMediaInfo(new FileInfo(probe)).BitRate);
         }
     }
 }
